@@ -1,0 +1,42 @@
+/*
+ * Play button that changes its texture on hover, press and exit and loads its configured scene on
+ * release; on Start it also clears DespliegaPuntaje.vioMaximos so that flag begins false here.
+ */
+using UnityEngine;
+using System;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class Jugar : MonoBehaviour
+{
+	public string scene;
+	public Texture2D normalTexture;
+	public Texture2D clickTexture;
+	public Texture2D downTexture;
+
+	public virtual void OnMouseEnter()
+	{
+		guiTexture.texture = clickTexture;
+	}
+
+	public virtual void OnMouseExit()
+	{
+		guiTexture.texture = normalTexture;
+	}
+
+	public virtual void OnMouseUp()
+	{
+		Application.LoadLevel(scene);
+	}
+
+	public virtual void OnMouseDown()
+	{
+		guiTexture.texture = downTexture;
+	}
+
+	public virtual void Start()
+	{
+		DespliegaPuntaje.vioMaximos = false;
+	}
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+[System.Serializable]
+public class PauseMenuScript : MonoBehaviour{
+	public Font f;
+	public virtual void  thePauseMenu (){
+		// Make a group on the center of the screen
+		GUI.BeginGroup (new Rect (Screen.width / 2 - 162, 100, 615, 235));
+		// if we press the play button, hide the pause screen and resume the game
+		if (GUI.Button (new Rect (100, 100, 130, 30), "Jugar")) {
+			GameObject pausePantalla = GameObject.Find("pausePantalla");
+			pausePantalla.guiTexture.enabled=false;
+			Time.timeScale = 1.0F;    
+			PauseMenuScript script1= (PauseMenuScript)GetComponent("PauseMenuScript");
+			script1.enabled=false;
+			HideCursorScript script2= (HideCursorScript)GetComponent("HideCursorScript");
+			script2.enabled=true;
+		}
+		if (GUI.Button (new Rect (100, 150, 130, 30), "Instrucciones")) {
+			PlaySound.sonidoNumero=49;
+		}
+		
+		GUI.EndGroup ();
+		
+    }
+	public virtual void  OnGUI (){
+		GUI.color=Color.green;
+		thePauseMenu();
+		
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class RotateTunDent02 : MonoBehaviour
+{
+    public virtual void Update()
+    {
+        this.transform.Rotate(0f, 0f, Time.deltaTime * -10f);
+    }
+}

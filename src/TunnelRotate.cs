@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class TunnelRotate : MonoBehaviour {
+
+	public void Update () {
+	}
+
+}

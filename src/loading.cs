@@ -1,0 +1,17 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class loading : MonoBehaviour
+{
+    public int tiempo;
+
+    public string myLevel;
+
+    public virtual IEnumerator Start()
+    {
+        yield return new WaitForSeconds((float)tiempo);
+        Application.LoadLevel(myLevel);
+    }
+}

@@ -1,0 +1,42 @@
+/*
+ * Button for skipping the intro that changes its texture on hover, press and exit and loads its
+ * configured scene on release; Start also resets DespliegaPuntaje.vioMaximos to false.
+ */
+using UnityEngine;
+using System;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class saltaIntro : MonoBehaviour
+{
+	public string scene;
+	public Texture2D normalTexture;
+	public Texture2D clickTexture;
+	public Texture2D downTexture;
+
+	public virtual void OnMouseEnter()
+	{
+		guiTexture.texture = clickTexture;
+	}
+
+	public virtual void OnMouseExit()
+	{
+		guiTexture.texture = normalTexture;
+	}
+
+	public virtual void OnMouseUp()
+	{
+		Application.LoadLevel(scene);
+	}
+
+	public virtual void OnMouseDown()
+	{
+		guiTexture.texture = downTexture;
+	}
+
+	public virtual void Start()
+	{
+		DespliegaPuntaje.vioMaximos = false;
+	}
+}
