@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Base of the tests: a cleared stand-in scene, and the objects a level's scene would hold.</summary>
+public abstract class Stage
+{
+	protected Stage()
+	{
+		Host.Reset();
+		Host.Log = TextWriter.Null;
+		UnityEngine.Random.seed = 7;
+	}
+
+	protected static GameObject Make(string name, params Type[] components)
+	{
+		var go = new GameObject(name);
+		foreach (var type in components)
+			go.AddComponent(type);
+		return go;
+	}
+
+	protected static T Make<T>(string name, params Type[] more) where T : Component =>
+		(T)Make(name, more.Prepend(typeof(T)).ToArray()).GetComponent(typeof(T));
+
+	protected static Texture2D Tex() => new Texture2D(64, 32);
+
+	protected static void Frames(int count, float seconds = 1 / 30f)
+	{
+		for (var i = 0; i < count; i++)
+			Host.Frame(seconds);
+	}
+
+	protected static Drawn Drew(string text) => Host.Drawn.First(d => d.text == text);
+}
