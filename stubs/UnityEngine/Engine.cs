@@ -199,6 +199,8 @@ namespace UnityEngine
 		public static readonly Dictionary<string, float> StreamProgress = new Dictionary<string, float>();
 		public static readonly List<Drawn> Drawn = new List<Drawn>();
 		public static bool QuitCalled;
+		/// <summary>The objects in the scene.</summary>
+		public static IEnumerable<GameObject> Objects => scene;
 
 		/// <summary>Takes a prefab out of the scene: it is not found and gets no messages.</summary>
 		public static GameObject Prefab(GameObject go)
