@@ -119,7 +119,7 @@ public class Round
 		combo.cmboPlaneta0 = combo.cmboPlaneta1 = combo.cmboPlaneta2 = combo.cmboPlaneta3 = combo.cmboPlaneta4 = combo.cmboPlaneta5 = combo.cmboPlaneta6 = Levels.Blank();
 		Levels.Make("comboAsteroide", typeof(GUITexture), typeof(CmboAsteroid)).GetComponent<CmboAsteroid>().cmboAsteroid = Enumerable.Range(0, 8).Select(_ => Levels.Blank()).ToArray();
 		timer = Levels.Make("timer", typeof(TimerControl)).GetComponent<TimerControl>();
-		timer.clockBG = timer.clockFG = timer.sinTiempo_1 = timer.sinTiempo_2 = Levels.Blank();
+		(timer.clockBG, timer.clockFG, timer.sinTiempo_1, timer.sinTiempo_2) = (Levels.Blank(), Levels.Blank(), Levels.Blank(), Levels.Blank());
 		timer.style = new GUIStyle();
 		sound = Levels.Make("sonidos", typeof(PlaySound), typeof(AudioSource)).GetComponent<PlaySound>();
 		sound.tocaSonidoDe = Enumerable.Range(0, 57).Select(i => new AudioClip { name = "cue" + i }).ToArray();

@@ -34,5 +34,29 @@ public abstract class Stage
 			Host.Frame(seconds);
 	}
 
+	/// <summary>Runs frames of the round, the spawn point following the ship as its child would.</summary>
+	protected static void Step(Round round, int count, float seconds = 1 / 30f)
+	{
+		for (var i = 0; i < count; i++)
+		{
+			round.Follow();
+			Host.Frame(seconds);
+		}
+	}
+
+	protected static Round Level(int nivel)
+	{
+		MainControl.NIVEL = nivel;
+		return new Round();
+	}
+
+	protected static GameObject Find(string name) => GameObject.Find(name);
+
+	protected static void Hit(GameObject target, GameObject by) => target.SendMessage("OnCollisionEnter", new Collision(by));
+
+	protected static void Touch(GameObject target, GameObject by, string message = "OnTriggerEnter") => target.SendMessage(message, by.GetComponent<Collider>());
+
+	protected static GameObject Copy(GameObject prefab) => (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(-20, 10, -50), Quaternion.identity);
+
 	protected static Drawn Drew(string text) => Host.Drawn.First(d => d.text == text);
 }
