@@ -2,6 +2,7 @@
 // placeholder art, and sets the public fields that a scene would set. There are no scene files.
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 public static class Levels
@@ -12,8 +13,8 @@ public static class Levels
 	public static void PointAt(string url)
 	{
 		foreach (var type in new[] { typeof(inicioDB), typeof(PuntajeDB) })
-			foreach (var field in type.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static).Where(f => f.FieldType == typeof(string) && ("" + f.GetValue(null)).StartsWith("http://games.example/")))
-				field.SetValue(null, ((string)field.GetValue(null)).Replace("http://games.example", url));
+			foreach (var field in type.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static).Where(f => f.FieldType == typeof(string) && ("" + f.GetValue(null)).StartsWith("http://")))
+				field.SetValue(null, Regex.Replace((string)field.GetValue(null), "^http://[^/]+", url));
 	}
 
 	public static Texture2D Blank() => new Texture2D(64, 32);
