@@ -75,7 +75,7 @@ public static class Levels
 public class Round
 {
 	public readonly MainControl main;
-	public readonly GameObject ship, spawnPoint, fireBall, bigBoss;
+	public readonly GameObject ship, spawnPoint, fireBall;
 	public readonly GameObject[] enemies, boxes;
 	public readonly PlaySound sound;
 	public readonly TimerControl timer;
@@ -139,7 +139,7 @@ public class Round
 		Levels.Make("Cuadrilatero", typeof(instantiateBinbox));
 		var boss = Levels.Prefab("BinBox", "binBox", typeof(BinBoxBehaviour), typeof(Animation), typeof(AudioSource), typeof(CharacterController));
 		boss.GetComponent<BinBoxBehaviour>().prefabPersonajesMalos = new[] { Levels.Prefab("maloJefe", "cuboEnojado", typeof(OverTimeKillMe2)) };
-		bigBoss = Levels.Make("bigBoss", typeof(instantiateBinbox));
+		var bigBoss = Levels.Make("bigBoss", typeof(instantiateBinbox));
 		var binbox = bigBoss.GetComponent<instantiateBinbox>();
 		binbox.engendraBigBoss = boss.transform;
 		binbox.mueveNaveOrion = ship.transform;

@@ -41,7 +41,11 @@ public sealed class ScoreServer : IDisposable
 	}
 
 	/// <summary>The best score kept for the user in the game, or null.</summary>
-	public int? Best(int uid, int game) => best.TryGetValue((uid, game), out var s) ? s : null;
+	public int? Best(int uid, int game)
+	{
+		lock (Rounds)
+			return best.TryGetValue((uid, game), out var s) ? s : null;
+	}
 
 	async Task Serve()
 	{

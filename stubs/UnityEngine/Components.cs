@@ -50,9 +50,16 @@ namespace UnityEngine
 		public bool mute;
 		public bool isPlaying;
 		/// <summary>Every clip given to PlayOneShot, in order.</summary>
-		public readonly List<AudioClip> played = new List<AudioClip>();
+		public List<AudioClip> played = new List<AudioClip>();
 		public void Play() => isPlaying = true;
 		public void PlayOneShot(AudioClip clip) => played.Add(clip);
+
+		internal override Component CloneFor(GameObject owner)
+		{
+			var copy = (AudioSource)base.CloneFor(owner);
+			copy.played = new List<AudioClip>();
+			return copy;
+		}
 	}
 
 	public class Animation : Behaviour

@@ -96,7 +96,7 @@ namespace UnityEngine
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public Component GetComponent(string type) => gameObject.GetComponent(type);
 
-		internal Component CloneFor(GameObject owner)
+		internal virtual Component CloneFor(GameObject owner)
 		{
 			var c = (Component)MemberwiseClone();
 			c.gameObject = owner;

@@ -56,7 +56,7 @@ public class MenuTests : Stage
 	{
 		var go = Make("boton", typeof(GUITexture), type);
 		var button = go.GetComponent(type);
-		Texture2D normal = Tex(), click = Tex(), down = Tex();
+		Texture2D normal = Levels.Blank(), click = Levels.Blank(), down = Levels.Blank();
 		foreach (var (field, value) in new (string, object)[] { ("scene", "Juego"), ("normalTexture", normal), ("clickTexture", click), ("downTexture", down) })
 			type.GetField(field).SetValue(button, value);
 		DespliegaPuntaje.vioMaximos = true;

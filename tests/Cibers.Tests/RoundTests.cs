@@ -167,8 +167,7 @@ public class RoundTests : Stage
 		Find("explosionMalo5").transform.position = r.ship.transform.position + new Vector3(0, 0, 10);
 		Step(r, 2);
 		Assert.False(enemy || behind);
-		var boss = Copy(r.bigBoss);
-		boss.AddComponent<OverTimeKillMe2>();
+		var boss = Make("maloJefe", typeof(OverTimeKillMe2));
 		Hit(boss, r.ship);
 		Hit(boss, Copy(r.enemies[0]));
 		Hit(boss, new GameObject("x") { tag = "capsulePointTag" });

@@ -15,18 +15,10 @@ public abstract class Stage
 		UnityEngine.Random.seed = 7;
 	}
 
-	protected static GameObject Make(string name, params Type[] components)
-	{
-		var go = new GameObject(name);
-		foreach (var type in components)
-			go.AddComponent(type);
-		return go;
-	}
+	protected static GameObject Make(string name, params Type[] components) => Levels.Make(name, components);
 
 	protected static T Make<T>(string name, params Type[] more) where T : Component =>
 		(T)Make(name, more.Prepend(typeof(T)).ToArray()).GetComponent(typeof(T));
-
-	protected static Texture2D Tex() => new Texture2D(64, 32);
 
 	protected static void Frames(int count, float seconds = 1 / 30f)
 	{
