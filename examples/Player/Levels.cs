@@ -46,11 +46,8 @@ public static class Levels
 				break;
 			case "Inicio":
 				Make("datosDB", typeof(inicioDB));
-				foreach (var (name, type) in new[] { ("Basico", typeof(Basico)), ("Avanzado", typeof(Avanzado)) })
-				{
-					var button = Make(name, typeof(GUITexture), type).GetComponent(type);
-					type.GetField("scene").SetValue(button, "Conteo");
-				}
+				Make("Basico", typeof(GUITexture), typeof(Basico)).GetComponent<Basico>().scene = "Conteo";
+				Make("Avanzado", typeof(GUITexture), typeof(Avanzado)).GetComponent<Avanzado>().scene = "Conteo";
 				break;
 			case "Conteo":
 				Make("conteo", typeof(Conteo));
