@@ -233,7 +233,7 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			Time.timeSinceLevelLoad += Time.deltaTime;
 			Drawn.Clear();
-			var behaviours = scene.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+			var behaviours = scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 			foreach (var b in behaviours.Where(b => b.enabled && !b.started))
 			{
 				b.started = true;
