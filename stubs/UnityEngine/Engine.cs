@@ -259,7 +259,7 @@ namespace UnityEngine
 				if (d.obj is GameObject go)
 				{
 					scene.Remove(go);
-					go.components.ForEach(c => c.destroyed = true);
+					Gone(go);
 				}
 				else if (d.obj is Component c)
 					c.gameObject.components.Remove(c);
@@ -269,13 +269,19 @@ namespace UnityEngine
 			{
 				var level = pendingLevel;
 				pendingLevel = null;
-				foreach (var go in scene) { go.destroyed = true; go.components.ForEach(c => c.destroyed = true); }
+				scene.ForEach(Gone);
 				scene.Clear(); routines.Clear(); destroys.Clear();
 				Application.loadedLevelName = level;
 				Application.loadedLevel = pendingIndex;
 				Time.timeSinceLevelLoad = 0;
 				LevelLoaded?.Invoke(level);
 			}
+		}
+
+		static void Gone(GameObject go)
+		{
+			go.destroyed = true;
+			go.components.ForEach(c => c.destroyed = true);
 		}
 
 		static void Send(List<MonoBehaviour> behaviours, string message)

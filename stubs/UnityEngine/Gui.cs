@@ -41,19 +41,19 @@ namespace UnityEngine
 		public static void Box(Rect position, string text) => Draw("Box", position, text);
 		public static void DrawTexture(Rect position, Texture image) => Draw("DrawTexture", position, null, image);
 
-		public static void BeginGroup(Rect position)
+		static void Group(string kind, Rect position, string text)
 		{
-			var screen = Draw("Group", position, null);
+			var screen = Draw(kind, position, text);
 			groups.Push(new Vector2(screen.x, screen.y));
 		}
+
+		public static void BeginGroup(Rect position) => Group("Group", position, null);
 
 		public static void EndGroup() => groups.Pop();
 
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
 		{
-			BeginGroup(clientRect);
-			Host.Drawn[Host.Drawn.Count - 1].kind = "Window";
-			Host.Drawn[Host.Drawn.Count - 1].text = text;
+			Group("Window", clientRect, text);
 			func(id);
 			EndGroup();
 			return clientRect;
