@@ -8,6 +8,6 @@ public class ProjectileBehavior : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () 
 	{
-		Destroy(this,speed);
+		Destroy(gameObject,speed);
 	}
 }

@@ -44,6 +44,7 @@ public class AsteroidControl : MonoBehaviour
 						PlaySound.sonidoNumero = 35;
 						PlaneBehaviour.speed = 11;
 						combosRealizadosAsteroide = checked(combosRealizadosAsteroide + 1);
+						CmboAsteroid.CMBOAster = checked(CmboAsteroid.CMBOAster + 1);
 					}
 					num = checked(num + 1);
 				}

@@ -64,7 +64,7 @@ public class inicioDB : MonoBehaviour
         Application.ExternalCall("GetInitialInfo", new object[]{"datosDB","SetSave","SetID","SetUser"});
         if (PlaneBehaviour.score != 0)
         {
-            SetSave(saved);
+            SetSave(PuntajeDB.saved);
             SceneChanged(1);
             GameEnded(PlaneBehaviour.score);
         }

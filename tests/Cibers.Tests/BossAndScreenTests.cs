@@ -148,10 +148,9 @@ public class BossAndScreenTests : Stage
 		Assert.Equal((false, true), ((bool)gone[0], (bool)gone[1]));
 		Frames(3, 0.1f);
 		Assert.Equal((false, true), ((bool)gone[1], (bool)gone[2]));
-		Assert.NotNull(bullet.gameObject.GetComponent<ProjectileBehavior>());
-		Frames(5, 0.1f);
-		Assert.Null(bullet.gameObject.GetComponent<ProjectileBehavior>());
 		Assert.True(bullet.gameObject);
+		Frames(5, 0.1f);
+		Assert.False(bullet.gameObject);
 		Assert.Equal(99, tunnel.transform.eulerAngles.z, 1);
 		Assert.Equal(349, tunnel2.transform.eulerAngles.z, 1);
 		Frames(150, 0.1f);

@@ -217,14 +217,15 @@ public class RoundTests : Stage
 		Step(r, 1);
 		HealthControl.LIVES = 4;
 		CmboControl.CMBO = 3;
-		CmboAsteroid.CMBOAster = 2;
+		for (var i = 0; i < 5; i++)
+			Hit(Copy(r.main.prefabMeteor[0]), Copy(r.fireBall));
 		Step(r, 1);
 		var health = Find("vidas").GetComponent<HealthControl>();
 		Assert.Same(health.health4, health.guiTexture.texture);
 		var combo = Find("combo").GetComponent<CmboControl>();
 		Assert.Same(combo.cmboPlaneta3, combo.guiTexture.texture);
 		var asteroid = Find("comboAsteroide").GetComponent<CmboAsteroid>();
-		Assert.Same(asteroid.cmboAsteroid[2], asteroid.guiTexture.texture);
+		Assert.Same(asteroid.cmboAsteroid[1], asteroid.guiTexture.texture);
 		Assert.Same(r.sound.tocaSonidoDe[35], r.sound.audio.played.Last());
 		Step(r, 60);
 		Assert.Equal(110, asteroid.guiTexture.pixelInset.width);

@@ -32,7 +32,9 @@ public class SiteTests : Stage, IDisposable
 		Assert.Equal(("12", "Luis", 12), (inicioDB.id, inicioDB.nombreJugador, (int)inicioDB.uidphp));
 		Host.Reset();
 		PlaneBehaviour.score = 300;
-		inicioDB.saved = "300puntos";
+		Make<PuntajeDB>("puntajeDB");
+		Frames(1);
+		Host.Reset();
 		Make("datosDB", typeof(inicioDB));
 		Frames(1);
 		Assert.Equal(new[] { "GetInitialInfo(datosDB,SetSave,SetID,SetUser)", "SaveInfo(300puntos)", "SceneChanged(12,2,1)", "GameEnded(4,12,300,1,1)" },
