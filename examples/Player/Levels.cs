@@ -144,8 +144,22 @@ public class Round
 			.Select((type, i) => Levels.Make("caja" + i, typeof(aquilesRotation), typeof(Renderer), type)).ToArray();
 	}
 
-	/// <summary>Moves the spawn point with the ship, as its parent would in the scene.</summary>
-	public void Follow() => spawnPoint.transform.position = ship.transform.position;
+	/// <summary>Moves the spawn point with the ship, and each explosion marker onto the live enemy or
+	/// asteroid of its tag (the newest, furthest ahead), as their parents would in the scene.</summary>
+	public void Follow()
+	{
+		spawnPoint.transform.position = ship.transform.position;
+		for (var i = 0; i < enemyTags.Length; i++)
+			Ride("explosionMalo" + (i + 1), enemyTags[i]);
+		Ride("meteore", "asteroide");
+	}
+
+	static void Ride(string marker, string tag)
+	{
+		var on = Host.Objects.LastOrDefault(o => o.tag == tag);
+		if (on != null)
+			GameObject.Find(marker).transform.position = on.transform.position;
+	}
 
 	/// <summary>The planets ahead of the ship.</summary>
 	public GameObject[] Planets => Host.Objects.Where(p => p.tag == "planetaElimina" && p.transform.position.z < ship.transform.position.z).ToArray();

@@ -153,6 +153,7 @@ public class RoundTests : Stage
 		Step(r, 1);
 		var enemy = Copy(r.enemies[1]);
 		Step(r, 2);
+		var placed = Host.Objects.First(o => o.GetComponent<OverTimeKillMadness>() && o != enemy);
 		Assert.Equal(-49, enemy.transform.position.z);
 		PlaneBehaviour.speed = 13;
 		Touch(enemy, r.ship);
@@ -163,10 +164,12 @@ public class RoundTests : Stage
 		Hit(enemy, Copy(r.fireBall));
 		Assert.Equal(50, PlaneBehaviour.score);
 		Assert.Equal(-500, Find("explosion(Clone)").transform.position.z);
-		var behind = Copy(r.enemies[4]);
-		Find("explosionMalo5").transform.position = r.ship.transform.position + new Vector3(0, 0, 10);
+		Step(r, 10);
+		Assert.False(enemy);
+		Assert.True(placed);
+		r.ship.transform.position = placed.transform.position + new Vector3(0, 0, -10);
 		Step(r, 2);
-		Assert.False(enemy || behind);
+		Assert.False(placed);
 		var boss = Make("maloJefe", typeof(OverTimeKillMe2));
 		Hit(boss, r.ship);
 		Hit(boss, Copy(r.enemies[0]));

@@ -26,7 +26,7 @@ public abstract class Stage
 			Host.Frame(seconds);
 	}
 
-	/// <summary>Runs frames of the round, the spawn point following the ship as its child would.</summary>
+	/// <summary>Runs frames of the round, the spawn point and the explosion markers following their parents (Round.Follow).</summary>
 	protected static void Step(Round round, int count, float seconds = 1 / 30f)
 	{
 		for (var i = 0; i < count; i++)
