@@ -261,8 +261,6 @@ namespace UnityEngine
 					scene.Remove(go);
 					Gone(go);
 				}
-				else if (d.obj is Component c)
-					c.gameObject.components.Remove(c);
 				d.obj.destroyed = true;
 			}
 			if (pendingLevel != null)
