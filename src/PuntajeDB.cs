@@ -70,7 +70,7 @@ public class PuntajeDB : MonoBehaviour
 		Application.ExternalCall("GameEnded", inicioDB.uidphp, 4, PlaneBehaviour.score, 1, 1);
 	}
 
-	public virtual void Puntaje()
+	public virtual IEnumerator Puntaje()
 	{
 		bool entro = true;
 		numeroJuegos = numeroJuegos + 1;
@@ -78,7 +78,7 @@ public class PuntajeDB : MonoBehaviour
 		//Obtengo el puntaje maximo que tiene en ese juego con GetMaxPuntajeFinal()
 		if (leerIdentificadorJuego == entro)
 		{
-			StartCoroutine(GetMaxPuntajeFinal(RuntimeServices.UnboxInt32(inicioDB.uidphp)));
+			yield return StartCoroutine(GetMaxPuntajeFinal(RuntimeServices.UnboxInt32(inicioDB.uidphp)));
 			puntajeAMostrar = puntajephpFinal;
 		}
 		else

@@ -48,7 +48,7 @@ public static class Program
 			}
 			if (level == "Final")
 			{
-				GameObject.Find("puntajeDB").GetComponent<PuntajeDB>().Puntaje();
+				GameObject.Find("puntajeDB").SendMessage("Puntaje");
 				Host.Frame(1 / 30f);
 				Host.Frame(1 / 30f);
 				foreach (var box in Host.Drawn.Where(d => d.kind == "Window" || d.kind == "Box"))

@@ -145,6 +145,7 @@ namespace UnityEngine
 		{
 			if (frame == Host.frameCount) return false;
 			if (routine.Current is WWW www) { www.Wait(); return true; }
+			if (routine.Current is Coroutine inner) return inner.done;
 			return Time.time >= until;
 		}
 	}

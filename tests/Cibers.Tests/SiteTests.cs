@@ -67,13 +67,13 @@ public class SiteTests : Stage, IDisposable
 		Frames(1);
 		Assert.Equal(new[] { "SaveInfo(7,500puntos)", "SceneChanged(7,2,1)", "GameEnded(7,4,500,1,1)" }, Enumerable.Range(0, 3).Select(Call));
 		PuntajeDB.estado = 3;
-		foreach (var score in new[] { 500, 800, 400 })
+		foreach (var score in new[] { 500, 800, 600 })
 		{
 			PlaneBehaviour.score = score;
-			puntaje.Puntaje();
+			puntaje.StartCoroutine(puntaje.Puntaje());
 			Frames(2);
 		}
-		Assert.Equal(new[] { (500, 1), (800, 2), (400, 3) }, server.Rounds.Select(r => (r.Score, r.Op)));
+		Assert.Equal(new[] { (500, 1), (800, 2), (600, 3) }, server.Rounds.Select(r => (r.Score, r.Op)));
 		Assert.Equal(800, server.Best(7, 1));
 		Assert.Equal(800, PuntajeDB.puntajephpFinal);
 		puntaje.StartCoroutine(puntaje.funcionIdentificadorJuego(7));
@@ -89,7 +89,7 @@ public class SiteTests : Stage, IDisposable
 		PuntajeDB.secretKey = "otra";
 		try
 		{
-			puntaje.Puntaje();
+			puntaje.StartCoroutine(puntaje.Puntaje());
 			Frames(2);
 		}
 		finally { PuntajeDB.secretKey = "mySecretKey"; }
@@ -97,7 +97,7 @@ public class SiteTests : Stage, IDisposable
 		Assert.Null(server.Best(7, 1));
 		Assert.Equal(2, Host.Logged.Count(l => l.StartsWith("There was an error posting the high score: 403")));
 		server.Dispose();
-		puntaje.Puntaje();
+		puntaje.StartCoroutine(puntaje.Puntaje());
 		Frames(3);
 		Assert.Equal(4, Host.Logged.Count(l => l.StartsWith("There was an error posting the high score")));
 		Assert.Contains(Host.Logged, l => l.StartsWith("Connection refused"));
