@@ -1,5 +1,5 @@
 /*
- * Calls Play on this object's audio source on every frame update.
+ * On every frame update, plays this object's audio source again once it has stopped.
  */
 using UnityEngine;
 using System;
@@ -13,6 +13,6 @@ public class Play : MonoBehaviour
 
 	public virtual void Update()
 	{
-		audio.Play();
+		if (!audio.isPlaying) audio.Play();
 	}
 }

@@ -51,7 +51,9 @@ namespace UnityEngine
 		public bool isPlaying;
 		/// <summary>Every clip given to PlayOneShot, in order.</summary>
 		public List<AudioClip> played = new List<AudioClip>();
-		public void Play() => isPlaying = true;
+		/// <summary>How many times Play started the clip.</summary>
+		public int starts;
+		public void Play() { isPlaying = true; starts++; }
 		public void PlayOneShot(AudioClip clip) => played.Add(clip);
 
 		internal override Component CloneFor(GameObject owner)

@@ -93,7 +93,7 @@ public class BossAndScreenTests : Stage
 		PlaySound.sonidoNumero = 5;
 		Frames(2);
 		Assert.Equal(new[] { sound.tocaSonidoDe[5], sound.tocaSonidoDe[44] }, sound.audio.played);
-		Assert.True(Find("musica").audio.isPlaying);
+		Assert.Equal((true, 1), (Find("musica").audio.isPlaying, Find("musica").audio.starts));
 		Host.Reset();
 		Make("cubo", typeof(SonidoCubo));
 		Frames(1);
