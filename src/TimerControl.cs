@@ -74,7 +74,6 @@ public class TimerControl : MonoBehaviour
 			Application.LoadLevel("gameOver");
 		}
 		
-		Application.Quit();
 	}
 	
 	public void OnGUI () {

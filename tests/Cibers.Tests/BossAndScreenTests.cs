@@ -31,9 +31,10 @@ public class BossAndScreenTests : Stage
 		Assert.False(r.boxes[1]);
 		Assert.True(boss.audio.mute);
 		Assert.Equal(5000, PlaneBehaviour.score);
+		Host.QuitCalled = false;
 		Step(r, 350);
 		Assert.False(boss);
-		Assert.Equal("gameOk", Application.loadedLevelName);
+		Assert.Equal(("gameOk", false), (Application.loadedLevelName, Host.QuitCalled));
 	}
 
 	[Fact]
