@@ -243,7 +243,7 @@ public class MainControl : MonoBehaviour{
 		if(!eligioPlaneta)
 		{
 			int posPlanetaLejano=0;
-			int indexReact= Random.Range (rangoMinimo, rangoMaximo);
+			int indexReact= Random.Range (rangoMinimo, rangoMaximo+1);
 			eliminaPlaneta();
 			cuentaPlaneta(); // cuenta y genera asteroids
 			positionObject = positionObject + (-160);
@@ -414,7 +414,6 @@ public class MainControl : MonoBehaviour{
 			if(TimerControl.timeRemaining<3 && TimerControl.tomoReloj)
 			{
 				instantiateBinbox.bigBossEnabled=true;	// para que entre al bigboss
-				TimerControl.startTime+=1200;
 				audio.mute=true; // mute music for Scene1
 				NIVEL=0;
 			}

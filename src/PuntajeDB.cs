@@ -263,5 +263,6 @@ public class PuntajeDB : MonoBehaviour
 			}
 			puntajephpFinal = int.Parse(ifPuntaje);
 		}
+		w.Dispose();
 	}
 }

@@ -44,7 +44,7 @@ public class RoundTests : Stage
 		Step(r, 165, 0.5f);
 		Assert.True(instantiateBinbox.bigBossEnabled);
 		Assert.True(MueveNave.BigBossEnabled);
-		Assert.Equal(2585, TimerControl.startTime);
+		Assert.Equal(1385, TimerControl.startTime);
 		Assert.True(r.main.audio.mute);
 		Assert.Equal(1, MainControl.NIVEL);
 	}
