@@ -226,5 +226,6 @@ public class inicioDB : MonoBehaviour
             }
             puntajephp = System.Int32.Parse((string)PuntajeUsuarioMax);
         }
+        wM.Dispose();
     }
 }
