@@ -48,12 +48,12 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public bool mute;
-		public bool isPlaying;
 		/// <summary>Every clip given to PlayOneShot, in order.</summary>
 		public List<AudioClip> played = new List<AudioClip>();
-		/// <summary>How many times Play started the clip.</summary>
+		/// <summary>How many times Play started the clip; with no clip length here, a started clip plays on.</summary>
 		public int starts;
-		public void Play() { isPlaying = true; starts++; }
+		public bool isPlaying => starts > 0;
+		public void Play() => starts++;
 		public void PlayOneShot(AudioClip clip) => played.Add(clip);
 
 		internal override Component CloneFor(GameObject owner)
