@@ -35,18 +35,18 @@ public class AsteroidControl : MonoBehaviour
 				PlaneBehaviour.score = checked(PlaneBehaviour.score + 10);
 				PlaneBehaviour.ComboAsteroide = checked(PlaneBehaviour.ComboAsteroide + 1);
 				AsteroidControl.cuentaAsteroides = checked(AsteroidControl.cuentaAsteroides + 1);
-				int num = 0;
-				while (num < comboAsteroideVal.length)
+				int i = 0;
+				while (i < comboAsteroideVal.length)
 				{
-					if (RuntimeServices.EqualityOperator(PlaneBehaviour.ComboAsteroide, comboAsteroideVal[num]))
+					if (RuntimeServices.EqualityOperator(PlaneBehaviour.ComboAsteroide, comboAsteroideVal[i]))
 					{
-						PlaneBehaviour.score = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", PlaneBehaviour.score, comboAsteroidePuntos[num]));
+						PlaneBehaviour.score = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", PlaneBehaviour.score, comboAsteroidePuntos[i]));
 						PlaySound.sonidoNumero = 35;
 						PlaneBehaviour.speed = 11;
 						combosRealizadosAsteroide = checked(combosRealizadosAsteroide + 1);
 						CmboAsteroid.CMBOAster = checked(CmboAsteroid.CMBOAster + 1);
 					}
-					num = checked(num + 1);
+					i = checked(i + 1);
 				}
 				UnityEngine.Object.Destroy(collision.gameObject);
 				UnityEngine.Object.Destroy(base.gameObject);
@@ -140,11 +140,11 @@ public class BinBoxBehaviour : MonoBehaviour
 
 	public virtual void mueveBinBox()
 	{
-		int num = UnityEngine.Random.Range(0, 5);
+		int movimiento = UnityEngine.Random.Range(0, 5);
 		if (tiempoMovimiento > 1600)
 		{
 			tiempoMovimiento = 0;
-			switch (num)
+			switch (movimiento)
 			{
 			case 0:
 				base.animation.CrossFade("BinBox_Izquierda");
@@ -170,28 +170,28 @@ public class BinBoxBehaviour : MonoBehaviour
 		if (tiempoEmision >= 350 && !terminarJuego && Time.timeScale != 0f)
 		{
 			tiempoEmision = 0;
-			int num = UnityEngine.Random.Range(0, 4);
-			int num2 = UnityEngine.Random.Range(0, prefabPersonajesMalos.Length);
-			string text;
-			switch (num)
+			int spawn = UnityEngine.Random.Range(0, 4);
+			int maloso = UnityEngine.Random.Range(0, prefabPersonajesMalos.Length);
+			string spawnNombre;
+			switch (spawn)
 			{
 			case 0:
-				text = "spawnUno";
+				spawnNombre = "spawnUno";
 				break;
 			case 1:
-				text = "spawnDos";
+				spawnNombre = "spawnDos";
 				break;
 			case 2:
-				text = "spawnTres";
+				spawnNombre = "spawnTres";
 				break;
 			case 3:
-				text = "spawnCuatro";
+				spawnNombre = "spawnCuatro";
 				break;
 			default:
-				text = null;
+				spawnNombre = null;
 				break;
 			}
-			if (num == 0 || num == 1)
+			if (spawn == 0 || spawn == 1)
 			{
 				PlaySound.sonidoNumero = 50;
 			}
@@ -199,7 +199,7 @@ public class BinBoxBehaviour : MonoBehaviour
 			{
 				PlaySound.sonidoNumero = 51;
 			}
-			UnityEngine.Object.Instantiate(prefabPersonajesMalos[num2], GameObject.Find(text).transform.position, Quaternion.identity);
+			UnityEngine.Object.Instantiate(prefabPersonajesMalos[maloso], GameObject.Find(spawnNombre).transform.position, Quaternion.identity);
 		}
 	}
 
@@ -263,16 +263,16 @@ public class CmboAsteroid : MonoBehaviour
 		{
 			guiTexture.texture = cmboAsteroid[CmboAsteroid.CMBOAster];
 			CmboAsteroid.imagenPrevia = CmboAsteroid.CMBOAster;
-			int num = 0;
-			while (num <= 110)
+			int tamano = 0;
+			while (tamano <= 110)
 			{
-				if (CmboAsteroid.CMBOAster != 0 && CmboAsteroid.CMBOAster != 7 && num == 0)
+				if (CmboAsteroid.CMBOAster != 0 && CmboAsteroid.CMBOAster != 7 && tamano == 0)
 				{
 					PlaySound.sonidoNumero = 35;
 				}
 				yield return new WaitForSeconds(0.015f);
-				guiTexture.pixelInset = new Rect(365f, -90f, num, num);
-				num = checked(num + 5);
+				guiTexture.pixelInset = new Rect(365f, -90f, tamano, tamano);
+				tamano = checked(tamano + 5);
 			}
 			yield return new WaitForSeconds(1.5f);
 			guiTexture.texture = cmboAsteroid[0];
@@ -353,7 +353,7 @@ public class FinalScore : MonoBehaviour
 
 	public static int ComboPlaneta;
 
-	public static int ComboAsteoride;
+	public static int ComboAsteroide;
 
 	public Rect windowRect;
 
@@ -361,7 +361,7 @@ public class FinalScore : MonoBehaviour
 
 	public FinalScore()
 	{
-		windowRect = new Rect((float)checked(Screen.width / 2 - 162), 100f, 615f, 235f);
+		windowRect = new Rect(checked(Screen.width / 2 - 162), 100f, 615f, 235f);
 	}
 
 	public virtual void Start()
@@ -382,24 +382,24 @@ public class FinalScore : MonoBehaviour
 		FinalScore.Errores = PlanetControl.errores;
 		FinalScore.Asteroides = AsteroidControl.cuentaAsteroides;
 		FinalScore.ComboPlaneta = PlanetControl.comboPlanetaRealizado;
-		FinalScore.ComboAsteoride = AsteroidControl.combosRealizadosAsteroide;
+		FinalScore.ComboAsteroide = AsteroidControl.combosRealizadosAsteroide;
 		GUI.Box(new Rect(15f, 30f, 170f, 25f), "PUNTOS");
-		GUI.Box(new Rect(190f, 30f, 65f, 25f), RuntimeServices.op_Addition(string.Empty, FinalScore.Score));
+		GUI.Box(new Rect(190f, 30f, 65f, 25f), string.Empty + FinalScore.Score);
 		GUI.Box(new Rect(15f, 60f, 170f, 25f), "ACIERTOS");
-		GUI.Box(new Rect(190f, 60f, 65f, 25f), RuntimeServices.op_Addition(string.Empty, FinalScore.Aciertos));
+		GUI.Box(new Rect(190f, 60f, 65f, 25f), string.Empty + FinalScore.Aciertos);
 		GUI.Box(new Rect(15f, 90f, 170f, 25f), "ERRORES");
-		GUI.Box(new Rect(190f, 90f, 65f, 25f), RuntimeServices.op_Addition(string.Empty, FinalScore.Errores));
+		GUI.Box(new Rect(190f, 90f, 65f, 25f), string.Empty + FinalScore.Errores);
 		GUI.Box(new Rect(15f, 120f, 170f, 25f), "ASTEROIDES");
-		GUI.Box(new Rect(190f, 120f, 65f, 25f), RuntimeServices.op_Addition(string.Empty, FinalScore.Asteroides));
+		GUI.Box(new Rect(190f, 120f, 65f, 25f), string.Empty + FinalScore.Asteroides);
 		GUI.Box(new Rect(15f, 150f, 170f, 25f), "COMBOS PLANETAS");
-		GUI.Box(new Rect(190f, 150f, 65f, 25f), RuntimeServices.op_Addition(string.Empty, FinalScore.ComboPlaneta));
+		GUI.Box(new Rect(190f, 150f, 65f, 25f), string.Empty + FinalScore.ComboPlaneta);
 		GUI.Box(new Rect(15f, 180f, 170f, 25f), "COMBOS ASTEROIDES");
-		GUI.Box(new Rect(190f, 180f, 65f, 25f), RuntimeServices.op_Addition(string.Empty, FinalScore.ComboAsteoride));
-		int num = 0;
-		while (num < FinalScore.ComboPlaneta)
+		GUI.Box(new Rect(190f, 180f, 65f, 25f), string.Empty + FinalScore.ComboAsteroide);
+		int i = 0;
+		while (i < FinalScore.ComboPlaneta)
 		{
-			trofeos[num].enabled = true;
-			num = checked(num + 1);
+			trofeos[i].enabled = true;
+			i = checked(i + 1);
 		}
 	}
 }
@@ -538,12 +538,12 @@ public class HideCursorScript : MonoBehaviour
 		if (Input.GetKey("escape"))
 		{
 			Time.timeScale = 0f;
-			GameObject gameObject = GameObject.Find("imagenFondo");
-			gameObject.guiTexture.enabled = true;
-			gameObject = GameObject.Find("btnPausaJugar");
-			gameObject.guiTexture.enabled = true;
-			gameObject = GameObject.Find("btnPausaInstrucc");
-			gameObject.guiTexture.enabled = true;
+			GameObject objeto = GameObject.Find("imagenFondo");
+			objeto.guiTexture.enabled = true;
+			objeto = GameObject.Find("btnPausaJugar");
+			objeto.guiTexture.enabled = true;
+			objeto = GameObject.Find("btnPausaInstrucc");
+			objeto.guiTexture.enabled = true;
 		}
 	}
 }
