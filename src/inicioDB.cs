@@ -49,9 +49,7 @@ public class inicioDB : MonoBehaviour
 
     public virtual void SceneChanged(int nivel)
     {
-        var num = nivel + 1;
-        var num2 = nivel;
-        Application.ExternalCall("SceneChanged", new object[]{uidphp,num,num2});
+        Application.ExternalCall("SceneChanged", new object[]{uidphp,nivel + 1,nivel});
     }
 
     public virtual void GameEnded(object puntajeNivel)
@@ -71,7 +69,7 @@ public class inicioDB : MonoBehaviour
         if (!RuntimeServices.EqualityOperator(id, 0))
         {
             sUsuario = id;
-            uidphp = (System.Int32.Parse(id));
+            uidphp = System.Int32.Parse(id);
         }
         else
         {
@@ -95,7 +93,7 @@ public class inicioDB : MonoBehaviour
         {
             sUsuario = w.text;
             StartCoroutine_Auto(GetNameEstado(sUsuario));
-            uidphp = (System.Int32.Parse(sUsuario));
+            uidphp = System.Int32.Parse(sUsuario);
         }
     }
 
@@ -148,13 +146,13 @@ public class inicioDB : MonoBehaviour
     public virtual IEnumerator GetName(System.Object sUsuario)
     {
         var op = 1;
-        var text = Boo.Lang.Runtime.RuntimeServices.op_Addition(UrlName, "sUsuario=");
+        var text = UrlName + "sUsuario=";
         var obj = sUsuario;
         if (!(obj is string))
         {
-            obj = Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(string));
+            obj = RuntimeServices.Coerce(obj, typeof(string));
         }
-        var envioDatosA = Boo.Lang.Runtime.RuntimeServices.op_Addition((Boo.Lang.Runtime.RuntimeServices.op_Addition((Boo.Lang.Runtime.RuntimeServices.op_Addition(text, WWW.EscapeURL((string)(obj)))), "&op=")), op);
+        var envioDatosA = text + WWW.EscapeURL((string)(obj)) + "&op=" + op;
         var wD = new WWW(envioDatosA);
         yield return wD;
         if (wD.error != null)
@@ -166,21 +164,19 @@ public class inicioDB : MonoBehaviour
             var returnCharDa = "\n"[0];
             var commaCharDa = ","[0];
             var dataLinesDa = wD.text.Split(new char[] {returnCharDa});
-            System.Collections.ArrayList buildDataPairsDa = new System.Collections.ArrayList();
-            var num = 0;
-            var dataLines = dataLinesDa;
-            var length = dataLines.Length;
-            while (num < length)
+            ArrayList buildDataPairsDa = new ArrayList();
+            var i = 0;
+            while (i < dataLinesDa.Length)
             {
-                var dataPairDa = dataLines[num].Split(new char[] {commaCharDa});
+                var dataPairDa = dataLinesDa[i].Split(new char[] {commaCharDa});
                 buildDataPairsDa.Add(dataPairDa);
-                num++;
+                i++;
             }
             var dataPairsDa = buildDataPairsDa.ToArray();
-            var obj2 = Boo.Lang.Runtime.RuntimeServices.GetSlice(dataPairsDa[0], string.Empty, new object[] {((object)(0))});
+            var obj2 = RuntimeServices.GetSlice(dataPairsDa[0], string.Empty, new object[] {0});
             if (!(obj2 is string))
             {
-                obj2 = Boo.Lang.Runtime.RuntimeServices.Coerce(obj2, typeof(string));
+                obj2 = RuntimeServices.Coerce(obj2, typeof(string));
             }
             nombreJugador = (string)(obj2);
         }
