@@ -170,7 +170,6 @@ public class PuntajeDB : MonoBehaviour
 		{
 			print("There was an error posting the high score: " + hs_post.error);
 		}
-		string formText = hs_post.text;
 		hs_post.Dispose();
 	}
 
@@ -190,7 +189,6 @@ public class PuntajeDB : MonoBehaviour
 		{
 			print("There was an error posting the high score: " + hs_postMax.error);
 		}
-		string formText = hs_postMax.text;
 		hs_postMax.Dispose();
 	}
 
@@ -224,7 +222,6 @@ public class PuntajeDB : MonoBehaviour
 			pasoJuego = ((string[])dataPairs[0])[0];
 			Debug.Log("identificadorJuego:" + identificadorJuego);
 		}
-		string formTextB = hs_get.text;
 		hs_get.Dispose();
 	}
 
@@ -251,7 +248,6 @@ public class PuntajeDB : MonoBehaviour
 				buildDataPairs.Add(dataPair);
 			}
 			object[] dataPairs = buildDataPairs.ToArray();
-			string formText = w.text;
 			string ifPuntaje;
 			if (dataPairs.Length == 1)
 			{
