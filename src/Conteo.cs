@@ -21,7 +21,7 @@ public class Conteo : MonoBehaviour
 	public virtual void Update()
 	{
 		gameTime = Time.timeSinceLevelLoad;
-		if (!((gameTime <= finalTime)))
+		if (gameTime > finalTime)
 			Application.LoadLevel("Cibers_Scene");
 	}
 }

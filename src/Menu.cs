@@ -16,13 +16,13 @@ public class Menu : MonoBehaviour
 	{
 		// Positions are offsets from the screen center, 60 pixels above the bottom; on an
 		// 800-pixel-wide screen the buttons start at x 130, 350 and 560.
-		if (GUI.Button(new Rect((int)((int)Screen.width / 2 - 270), (int)((int)Screen.height - 60), 130, 30), "Jugar de Nuevo"))
+		if (GUI.Button(new Rect(Screen.width / 2 - 270, Screen.height - 60, 130, 30), "Jugar de Nuevo"))
 			Application.LoadLevel("Conteo");
 
-		if (GUI.Button(new Rect((int)((int)Screen.width / 2 - 50), (int)((int)Screen.height - 60), 100, 30), "Menu"))
+		if (GUI.Button(new Rect(Screen.width / 2 - 50, Screen.height - 60, 100, 30), "Menu"))
 			Application.LoadLevel("Inicio");
 
-		if (GUI.Button(new Rect((int)((int)Screen.width / 2 + 160), (int)((int)Screen.height - 60), 100, 30), "Salir"))
+		if (GUI.Button(new Rect(Screen.width / 2 + 160, Screen.height - 60, 100, 30), "Salir"))
 			Application.OpenURL("http://juegos.example/canales/espacio/");
 	}
 

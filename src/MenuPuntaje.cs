@@ -14,7 +14,7 @@ public class MenuPuntaje : MonoBehaviour
 
 	public virtual void thePauseMenu()
 	{
-		if (GUI.Button(new Rect((int)((int)Screen.width / 2 + 160), (int)((int)Screen.height - 60), 100, 30), "Regresar"))
+		if (GUI.Button(new Rect(Screen.width / 2 + 160, Screen.height - 60, 100, 30), "Regresar"))
 			Application.LoadLevel("Final");
 	}
 

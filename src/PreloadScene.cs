@@ -144,7 +144,7 @@ public class PreloadScene : MonoBehaviour
         {
             float num = Mathf.Round(Application.GetStreamProgressForLevel("Cibers_Scene") * 100f);
             gameObject.guiText.text = "Cargando: " + num + "%";
-            if ((double)num == 50.0)
+            if (num == 50f)
             {
                 Application.GetStreamProgressForLevel("ContextoWiki");
             }

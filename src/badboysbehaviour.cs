@@ -30,7 +30,7 @@ public class badboysbehaviour : MonoBehaviour
 			// drops to 7 and then becomes 11.
 			PlaneBehaviour.speed -= 3;
 
-			if (!((PlaneBehaviour.speed >= 8)))
+			if (PlaneBehaviour.speed < 8)
 				PlaneBehaviour.speed = 11;
 
 			PlaneBehaviour.ComboPlaneta = 0;

@@ -20,7 +20,7 @@ public class gmJugar : MonoBehaviour
 	public virtual void Update()
 	{
 		gameTime = Time.timeSinceLevelLoad;
-		if (!((gameTime <= finalTime)))
+		if (gameTime > finalTime)
 			Application.LoadLevel("Conteo");
 	}
 }

@@ -11,7 +11,7 @@ public class loading : MonoBehaviour
 
     public virtual IEnumerator Start()
     {
-        yield return new WaitForSeconds((float)tiempo);
+        yield return new WaitForSeconds(tiempo);
         Application.LoadLevel(myLevel);
     }
 }
