@@ -251,8 +251,6 @@ public class MainControl : MonoBehaviour{
 			Vector3 posicionPlaneta = new Vector3(Random.Range(rngXmin,rngXmax), 
 			                                      Random.Range(rngYmin,rngYmax), 
 			                                      positionObject);
-			PlanetaEntero Ej_Planeta = (PlanetaEntero) gameObject.GetComponent(typeof(PlanetaEntero)); 
-			PlanetaFraccion Ej_Planeta2 = (PlanetaFraccion) gameObject.GetComponent(typeof(PlanetaFraccion));
 			PlaySound.sonidoNumero=UnityBuiltins.parseInt(indexReact + 1);
 			int randomPlaneta=Random.Range(0, 2);
 			

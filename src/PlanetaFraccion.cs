@@ -15,7 +15,6 @@ public class PlanetaFraccion : MonoBehaviour {
 		{
 				
 				case "nave":
-				PlanetControl pControl = (PlanetControl) gameObject.GetComponent(typeof(PlanetControl));
 				PlanetControl.verificaInfo(other, VALOR, this.gameObject);
 				break;
 		}

@@ -35,10 +35,9 @@ public class SmoothFollow : MonoBehaviour
 	transform.position -= currentRotation * Vector3.forward * distance;
 		
 		// Set the height of the camera
-		var temp = currentHeight;
-		var temp2 = transform.position;
-		temp2.y = temp; 
-		transform.position = temp2;
+		var position = transform.position;
+		position.y = currentHeight;
+		transform.position = position;
 		
 		// Always look at the target
 		transform.LookAt (target);

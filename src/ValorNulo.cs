@@ -6,10 +6,6 @@ public class ValorNulo : MonoBehaviour
 {
     public static int VALOR;
 
-    static ValorNulo()
-    {
-    }
-
     public virtual void Update()
     {
         if (MueveNave.BigBossEnabled)
