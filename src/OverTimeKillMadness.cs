@@ -16,8 +16,8 @@ public class OverTimeKillMadness : MonoBehaviour{
 	
 	public virtual void  posicionMalo (){
 		string nombreMalo="";
-		string nombreObject= gameObject.tag;
-		switch(nombreObject)
+		string tag= gameObject.tag;
+		switch(tag)
 		{
 		case "aminowuana":
 			nombreMalo="explosionMalo1";

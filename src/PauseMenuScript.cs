@@ -10,10 +10,10 @@ public class PauseMenuScript : MonoBehaviour{
 			GameObject pausePantalla = GameObject.Find("pausePantalla");
 			pausePantalla.guiTexture.enabled=false;
 			Time.timeScale = 1.0F;    
-			PauseMenuScript script1= (PauseMenuScript)GetComponent("PauseMenuScript");
-			script1.enabled=false;
-			HideCursorScript script2= (HideCursorScript)GetComponent("HideCursorScript");
-			script2.enabled=true;
+			PauseMenuScript pauseMenu= (PauseMenuScript)GetComponent("PauseMenuScript");
+			pauseMenu.enabled=false;
+			HideCursorScript hideCursor= (HideCursorScript)GetComponent("HideCursorScript");
+			hideCursor.enabled=true;
 		}
 		if (GUI.Button (new Rect (100, 150, 130, 30), "Instrucciones")) {
 			PlaySound.sonidoNumero=49;

@@ -23,9 +23,9 @@ public class aquilesRotation : MonoBehaviour
 
 	public virtual IEnumerator OnCollisionEnter(Collision collision)
 	{
-		string objectName = collision.gameObject.tag;
+		string tag = collision.gameObject.tag;
 
-		if (objectName == "fireBall")
+		if (tag == "fireBall")
 		{
 			cuentaAciertos++;
 

@@ -22,9 +22,9 @@ public class badboysbehaviour : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		string go = other.gameObject.tag;
+		string tag = other.gameObject.tag;
 
-		if (go == "nave")
+		if (tag == "nave")
 		{
 			// Each contact costs 3 speed, and a result below 8 is reset to 11, so a speed of 10
 			// drops to 7 and then becomes 11.
@@ -43,9 +43,9 @@ public class badboysbehaviour : MonoBehaviour
 
 	public virtual void OnCollisionEnter(Collision collision)
 	{
-		string go = collision.gameObject.tag;
+		string tag = collision.gameObject.tag;
 
-		if (go == "fireBall" && !MueveNave.BigBossEnabled)
+		if (tag == "fireBall" && !MueveNave.BigBossEnabled)
 		{
 			contadorColision += 1;
 
