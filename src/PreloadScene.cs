@@ -135,16 +135,16 @@ public class PreloadScene : MonoBehaviour
     public virtual void Update()
     {
         generaAdivinanza();
-        GameObject gameObject = GameObject.Find("Porcentaje");
+        GameObject porcentaje = GameObject.Find("Porcentaje");
         if (Application.CanStreamedLevelBeLoaded("Cibers_Scene"))
         {
             Application.LoadLevel("Inicio");
         }
         else
         {
-            float num = Mathf.Round(Application.GetStreamProgressForLevel("Cibers_Scene") * 100f);
-            gameObject.guiText.text = "Cargando: " + num + "%";
-            if (num == 50f)
+            float progreso = Mathf.Round(Application.GetStreamProgressForLevel("Cibers_Scene") * 100f);
+            porcentaje.guiText.text = "Cargando: " + progreso + "%";
+            if (progreso == 50f)
             {
                 Application.GetStreamProgressForLevel("ContextoWiki");
             }
@@ -153,19 +153,19 @@ public class PreloadScene : MonoBehaviour
     public virtual void generaAdivinanza()
     {
         checked { ++this.contadorAviso; }
-        GameObject gameObject = GameObject.Find("Adivinanza");
+        GameObject adivinanza = GameObject.Find("Adivinanza");
         if (this.contadorAviso == 250)
         {
             this.adivinanzaNumero = UnityEngine.Random.Range(0, this.arrAdivina.length);
             this.pregunta = ((string[])this.arrAdivina[this.adivinanzaNumero])[0];
-            gameObject.guiText.text = this.pregunta;
+            adivinanza.guiText.text = this.pregunta;
         }
         else
         {
             if (this.contadorAviso > 500)
             {
                 this.respuesta = ((string[])this.arrAdivina[this.adivinanzaNumero])[1];
-                gameObject.guiText.text = this.respuesta;
+                adivinanza.guiText.text = this.respuesta;
                 this.contadorAviso = 0;
             }
         }
