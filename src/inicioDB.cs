@@ -100,13 +100,12 @@ public class inicioDB : MonoBehaviour
     public virtual IEnumerator GetNameEstado(System.Object sUsuario)
     {
         var op = 0;
-        var text = UrlName + "sUsuario=";
-        var obj = sUsuario;
-        if (!(obj is string))
+        var usuario = sUsuario;
+        if (!(usuario is string))
         {
-            obj = RuntimeServices.Coerce(obj, typeof(string));
+            usuario = RuntimeServices.Coerce(usuario, typeof(string));
         }
-        var envioDatos = text + WWW.EscapeURL((string)(obj)) + "&op=" + op;
+        var envioDatos = UrlName + "sUsuario=" + WWW.EscapeURL((string)usuario) + "&op=" + op;
         var wE = new WWW(envioDatos);
         yield return wE;
         if (wE.error != null)
@@ -146,13 +145,12 @@ public class inicioDB : MonoBehaviour
     public virtual IEnumerator GetName(System.Object sUsuario)
     {
         var op = 1;
-        var text = UrlName + "sUsuario=";
-        var obj = sUsuario;
-        if (!(obj is string))
+        var usuario = sUsuario;
+        if (!(usuario is string))
         {
-            obj = RuntimeServices.Coerce(obj, typeof(string));
+            usuario = RuntimeServices.Coerce(usuario, typeof(string));
         }
-        var envioDatosA = text + WWW.EscapeURL((string)(obj)) + "&op=" + op;
+        var envioDatosA = UrlName + "sUsuario=" + WWW.EscapeURL((string)usuario) + "&op=" + op;
         var wD = new WWW(envioDatosA);
         yield return wD;
         if (wD.error != null)
@@ -173,12 +171,12 @@ public class inicioDB : MonoBehaviour
                 i++;
             }
             var dataPairsDa = buildDataPairsDa.ToArray();
-            var obj2 = RuntimeServices.GetSlice(dataPairsDa[0], string.Empty, new object[] {0});
-            if (!(obj2 is string))
+            var nombre = RuntimeServices.GetSlice(dataPairsDa[0], string.Empty, new object[] {0});
+            if (!(nombre is string))
             {
-                obj2 = RuntimeServices.Coerce(obj2, typeof(string));
+                nombre = RuntimeServices.Coerce(nombre, typeof(string));
             }
-            nombreJugador = (string)(obj2);
+            nombreJugador = (string)nombre;
         }
         StartCoroutine_Auto(GetMaxPuntaje(sUsuario));
     }
@@ -186,13 +184,12 @@ public class inicioDB : MonoBehaviour
     public virtual IEnumerator GetMaxPuntaje(System.Object sUsuario)
     {
         var idJuego = 1;
-        var text = UrlMaxPuntuacion + "sUsuario=";
-        var obj = sUsuario;
-        if (!(obj is string))
+        var usuario = sUsuario;
+        if (!(usuario is string))
         {
-            obj = RuntimeServices.Coerce(obj, typeof(string));
+            usuario = RuntimeServices.Coerce(usuario, typeof(string));
         }
-        var envioDatosMax = text + WWW.EscapeURL((string)(obj)) + "&idJuego=" + idJuego;
+        var envioDatosMax = UrlMaxPuntuacion + "sUsuario=" + WWW.EscapeURL((string)usuario) + "&idJuego=" + idJuego;
         var wM = new WWW(envioDatosMax);
         yield return wM;
         if (wM.error != null)
