@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -38,9 +37,9 @@ public class AsteroidControl : MonoBehaviour
 				int i = 0;
 				while (i < comboAsteroideVal.length)
 				{
-					if (RuntimeServices.EqualityOperator(PlaneBehaviour.ComboAsteroide, comboAsteroideVal[i]))
+					if (comboAsteroideVal[i].Equals(PlaneBehaviour.ComboAsteroide))
 					{
-						PlaneBehaviour.score = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", PlaneBehaviour.score, comboAsteroidePuntos[i]));
+						PlaneBehaviour.score = checked(PlaneBehaviour.score + (int)comboAsteroidePuntos[i]);
 						PlaySound.sonidoNumero = 35;
 						PlaneBehaviour.speed = 11;
 						combosRealizadosAsteroide = checked(combosRealizadosAsteroide + 1);
