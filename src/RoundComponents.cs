@@ -47,12 +47,12 @@ public class AsteroidControl : MonoBehaviour
 					}
 					i = checked(i + 1);
 				}
-				UnityEngine.Object.Destroy(collision.gameObject);
-				UnityEngine.Object.Destroy(base.gameObject);
+				Destroy(collision.gameObject);
+				Destroy(gameObject);
 				PlaySound.sonidoNumero = 34;
-				UnityEngine.Object.Instantiate(bullitPrefab, GameObject.Find("meteore").transform.position, base.transform.rotation);
+				Instantiate(bullitPrefab, GameObject.Find("meteore").transform.position, transform.rotation);
 			}
-			UnityEngine.Object.Destroy(collision.gameObject);
+			Destroy(collision.gameObject);
 		}
 	}
 
@@ -121,7 +121,7 @@ public class BinBoxBehaviour : MonoBehaviour
 
 	public virtual void Update()
 	{
-		defaultTilt = base.transform.rotation;
+		defaultTilt = transform.rotation;
 		defaultTilt.x = 0f;
 		defaultTilt.z = 0f;
 		tiempoEmision = checked(tiempoEmision + 1);
@@ -146,19 +146,19 @@ public class BinBoxBehaviour : MonoBehaviour
 			switch (movimiento)
 			{
 			case 0:
-				base.animation.CrossFade("BinBox_Izquierda");
+				animation.CrossFade("BinBox_Izquierda");
 				break;
 			case 1:
-				base.animation.CrossFade("BinBox_Derecha");
+				animation.CrossFade("BinBox_Derecha");
 				break;
 			case 2:
-				base.animation.CrossFade("BinBox_Arriba");
+				animation.CrossFade("BinBox_Arriba");
 				break;
 			case 3:
-				base.animation.CrossFade("BinBox_Abajo");
+				animation.CrossFade("BinBox_Abajo");
 				break;
 			case 4:
-				base.animation.CrossFade("BinBox_Giro");
+				animation.CrossFade("BinBox_Giro");
 				break;
 			}
 		}
@@ -198,13 +198,13 @@ public class BinBoxBehaviour : MonoBehaviour
 			{
 				PlaySound.sonidoNumero = 51;
 			}
-			UnityEngine.Object.Instantiate(prefabPersonajesMalos[maloso], GameObject.Find(spawnNombre).transform.position, Quaternion.identity);
+			Instantiate(prefabPersonajesMalos[maloso], GameObject.Find(spawnNombre).transform.position, Quaternion.identity);
 		}
 	}
 
 	public virtual IEnumerator terminaJuego()
 	{
-		base.audio.mute = true;
+		audio.mute = true;
 		inhibeTerminaJuego = true;
 		tiempoMovimiento = 0;
 		GameObject scoreP = GameObject.Find("scoreP");
@@ -216,11 +216,11 @@ public class BinBoxBehaviour : MonoBehaviour
 		yield return new WaitForSeconds(2.5f);
 		PlaySound.sonidoNumero = 53;
 		yield return new WaitForSeconds(2f);
-		base.animation.CrossFade("BinBox_Destruccion");
+		animation.CrossFade("BinBox_Destruccion");
 		yield return new WaitForSeconds(8f);
 		PlaySound.sonidoNumero = 56;
 		yield return new WaitForSeconds(0.7f);
-		UnityEngine.Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 		TimerControl.startTime = 0;
 		terminarJuego = false;
 	}
@@ -469,7 +469,7 @@ public class GoldPlaneControl : MonoBehaviour
 		string tag = collision.gameObject.tag;
 		if (tag == "fireBall")
 		{
-			UnityEngine.Object.Destroy(collision.gameObject);
+			Destroy(collision.gameObject);
 		}
 	}
 
@@ -480,7 +480,7 @@ public class GoldPlaneControl : MonoBehaviour
 		{
 			PlaySound.sonidoNumero = 43;
 			HealthControl.LIVES = checked(HealthControl.LIVES + 1);
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }
